@@ -18,13 +18,14 @@ public static class Ayuda
         for (int i = 0; i < n; i++) PlayerLoop.RunFrame();
     }
 
-    public static GameManager Partida(string jugador1, string jugador2, int mapa = 1)
+    // como la deja el menu: los dos personajes elegidos y el mapa cargado; luego espera a que acabe la presentacion
+    public static GameManager Partida(string jugador1, string jugador2, int mapa = 1, int fotogramas = 140)
     {
         Consola.Iniciar();
         PlayerPrefs.SetString("Player1Selection", jugador1);
         PlayerPrefs.SetString("Player2Selection", jugador2);
         SceneManager.LoadScene(mapa);
-        Fotogramas(140);
+        Fotogramas(fotogramas);
         return Buscar<GameManager>();
     }
 

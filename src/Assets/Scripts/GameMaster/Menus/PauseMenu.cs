@@ -90,6 +90,8 @@ public class PauseMenu : MonoBehaviour
         {
             if (Input.GetKeyDown(KeyCode.Escape) || cosas.pausaPulsada)
             {
+                cosas.pausaPulsada = false;
+                cosas.menuPlayer1 = true;
                 cosas.selected = 1;
                 StartCoroutine(HacerMenuVisible());
             }
