@@ -95,6 +95,9 @@ public static class Personajes
         eventos.ataques.ataquePesadoAereo = Sonido("ataque pesado aereo " + nombre);
         eventos.ataques.definitiva = Sonido("definitiva " + nombre);
 
+        jugador.EstadisticasCombate.GolpePesado.ParticulasYEfectos.particula = new[] { Hijo(sprite, "chispas", 1, 1, typeof(ParticleSystem)).GetComponent<ParticleSystem>() };
+        jugador.EstadisticasCombate.GolpePesado.ParticulasYEfectos.estela = new[] { Hijo(sprite, "estela", 1, 1, typeof(TrailRenderer)).GetComponent<TrailRenderer>() };
+
         Animator animator = sprite.GetComponent<Animator>();
         string[] ligeros = { "ataqueLigero1", "ataqueLigero2", "ataqueLigero3", "ataquePesado" };
         string[] hitboxes = { "ActivoHitboxLigero1", "ActivoHitboxLigero2", "ActivoHitboxLigero3", "ActivoHitboxPesado" };

@@ -8,7 +8,7 @@ public class EfectosTests
     {
         GameManager manager = Ayuda.Partida("Ygarak", "Ross");
         GameObject explosion = manager.Jugador(1).EstadisticasCombate.GolpePesado.Disparo.proyectil.GetComponent<Disparo>().explosion;
-        GameObject copia = Object.Instantiate(explosion, Vector3.zero, Quaternion.identity);
+        GameObject copia = Object.Instantiate(explosion, manager.transform.position, Quaternion.identity);
         Ayuda.Fotogramas(24);
         Assert.True(copia);
         Ayuda.Fotogramas(2);

@@ -10,7 +10,7 @@ namespace UnityEngine.InputSystem
         readonly object value;
         public InputValue(object value) { this.value = value; }
         public T Get<T>() where T : struct { return (T)value; }
-        public bool isPressed { get { return value is float f ? f >= 0.5f : value is Vector2 v && v.magnitude >= 0.5f; } }
+        public bool isPressed { get { return value is float f && f >= 0.5f; } }
     }
 
     public class InputAction

@@ -60,8 +60,8 @@ namespace UnityEngine
 
         public void Play()
         {
-            isPlaying = true;
-            started.Add(clip);
+            isPlaying = clip != null;
+            if (clip != null) started.Add(clip);
         }
 
         public void Stop() { isPlaying = false; }

@@ -34,8 +34,6 @@ namespace UnityEngine
     public class ControllerColliderHit
     {
         public Vector3 normal;
-        public Collider collider;
-        public GameObject gameObject { get { return collider.gameObject; } }
     }
 
     public class CharacterController : Collider
@@ -73,7 +71,7 @@ namespace UnityEngine
             }
             if (ground != null) target.y += top - newBottom;
             transform.position = target;
-            if (ground != null) gameObject.SendMessage("OnControllerColliderHit", new ControllerColliderHit { normal = Vector3.up, collider = ground });
+            if (ground != null) gameObject.SendMessage("OnControllerColliderHit", new ControllerColliderHit { normal = Vector3.up });
         }
     }
 

@@ -34,7 +34,9 @@ namespace UnityEngine.UI
     public class Image : Graphic
     {
         public Sprite sprite;
-        public float fillAmount = 1;
+        float fill = 1;
+
+        public float fillAmount { get { return fill; } set { fill = System.Math.Clamp(value, 0, 1); } }
     }
 
     public class Text : Graphic

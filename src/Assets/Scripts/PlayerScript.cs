@@ -968,7 +968,7 @@ public class PlayerScript : MonoBehaviour
             player.misEventos.ataquesSource.Stop(); //no quiero detener los sonidos del atacante sino los que le afectan si lo detienes siempre, el de sonidos.actual siempre suena el original
 
 
-            other.gameObject.SetActive(false);
+            other.gameObject.SetActive(other.GetComponent<Disparo>() != null);
 
         }
     }
