@@ -32,7 +32,7 @@ namespace UnityEngine
 
         public static void Destroy(Object obj)
         {
-            GameObject go = obj as GameObject ?? (obj as Component).gameObject;
+            var go = (GameObject)obj;
             if (!Engine.toDestroy.Contains(go)) Engine.toDestroy.Add(go);
         }
 

@@ -1,5 +1,6 @@
 // Stand-in for Unity: scenes and Resources. The host (example/) adds a builder for each scene, in build order,
-// and the prefabs that Resources.Load finds; a load takes effect at the end of the frame.
+// and the prefabs that Resources.Load finds; a load takes effect at the end of the frame. GameObjects made
+// before the first scene loads, and their children, are prefabs: outside any scene, with no lifecycle calls.
 using System;
 using System.Collections.Generic;
 using UnityEngine.SceneManagement;
