@@ -5,7 +5,7 @@ using UnityEngine.UI;
 
 public static class Escenas
 {
-    public static readonly string[] Mapas = { "Desierto", "Piramide" };
+    static readonly string[] Mapas = { "Desierto", "Piramide" };
 
     public static void Registrar()
     {

@@ -18,7 +18,7 @@ public static class Personajes
         return new AudioClip { name = nombre };
     }
 
-    public static GameObject Hijo(GameObject padre, string nombre, float x, float y, params System.Type[] componentes)
+    static GameObject Hijo(GameObject padre, string nombre, float x, float y, params System.Type[] componentes)
     {
         var hijo = new GameObject(nombre, componentes);
         hijo.transform.SetParent(padre.transform, false);
