@@ -40,9 +40,11 @@ public static class Consola
         int fotogramas = 1;
         if (partes[0].StartsWith("["))
         {
-            fotogramas = int.Parse(partes[0].Trim('[', ']'));
+            if (!int.TryParse(partes[0].Trim('[', ']'), out fotogramas)) return "no entiendo: " + partes[0] + "\n";
             partes.RemoveAt(0);
         }
+        string desconocida = partes.FirstOrDefault(parte => !Entiendo(parte));
+        if (desconocida != null) return "no entiendo: " + desconocida + "\n";
         foreach (KeyCode tecla in Enum.GetValues(typeof(KeyCode))) Input.SetKey(tecla, partes.Contains(tecla.ToString()));
         foreach (string parte in partes)
         {
@@ -57,13 +59,19 @@ public static class Consola
                 object valor = valores.Length == 2 ? new Vector2(valores[0], valores[1]) : valores.Length == 1 ? valores[0] : 1f;
                 Entrada(parte[0] - '0').SendMessage("On" + mensaje[0], new InputValue(valor));
             }
-            else if (!Enum.TryParse(parte, out KeyCode _))
-            {
-                return "no entiendo: " + parte + "\n";
-            }
         }
         for (int i = 0; i < fotogramas; i++) PlayerLoop.RunFrame();
         return Pantalla();
+    }
+
+    static bool Entiendo(string parte)
+    {
+        if (parte.StartsWith("pad.")) return true;
+        if (parte.Length > 2 && parte[1] == '.')
+        {
+            return (parte[0] == '1' || parte[0] == '2') && parte.Substring(2).Split('(', ',', ')').Skip(1).All(v => v == "" || float.TryParse(v, NumberStyles.Float, CultureInfo.InvariantCulture, out float _));
+        }
+        return Enum.TryParse(parte, out KeyCode _);
     }
 
     static T Buscar<T>() where T : UnityEngine.Object

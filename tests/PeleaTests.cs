@@ -243,6 +243,11 @@ public class PeleaTests
         Assert.Equal(0.16f, ygarak.EstadisticasBase.VelocidadMovimiento, 0.001f);
         Assert.False(ygarak.controller.Sprite.GetBool("sprint"));
         Assert.True(ygarak.EstadisticasBase.VidaActual > 100);
+
+        ygarak.EstadisticasBase.contadorDefinitiva = 20;
+        Consola.Ejecutar("[2]");
+        Consola.Ejecutar("R");
+        Assert.Contains("efectos: rayosYgarak(Clone)", Consola.Ejecutar("[20]"));
     }
 
     [Fact]

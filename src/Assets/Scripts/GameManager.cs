@@ -114,6 +114,7 @@ public class GameManager : MonoBehaviour
 
         Jugando = false;
         tiempos.duracionActual = tiempos.duracionPartida;
+        tiempos.tormentaActivada = false;
         Interfaz.contadorTiempo.text = tiempos.duracionActual.ToString();
         Time.timeScale = 1;
 
@@ -293,7 +294,7 @@ public class GameManager : MonoBehaviour
                 Jugadores.player1.jugador.controller.particulasTormenta.SetActive(true);
                 Jugadores.player2.jugador.controller.particulasTormenta.SetActive(true);
                 Interfaz.filtroTormenta.CrossFadeAlpha(1, 0.5f, true);
-                tiempos.tormentaActivada = false;
+                tiempos.tormentaActivada = true;
             }
             float damage1;
             damage1 = (Jugadores.player1.jugador.EstadisticasBase.PuntosDeSalud / 100) * 5; //las particulas producen un 5% de la vida total en daño

@@ -73,6 +73,8 @@ public class YgarakDefinitiva : MonoBehaviour
                 misRefer.player.EstadisticasCombate.GolpesAereos.golpeLigeroAereo.Fuerza = misRefer.player.EstadisticasCombate.GolpesAereos.golpeLigeroAereo.Fuerza -5;
                 misRefer.player.EstadisticasCombate.GolpesAereos.golpePesadoAereo.Fuerza = misRefer.player.EstadisticasCombate.GolpesAereos.golpePesadoAereo.Fuerza -5;
                 rayos.SetActive(false);
+                definitivaActivada = false;
+                misRefer.player.EstadisticasBase.definitivaActivada = false;
             }
 
         }

@@ -425,8 +425,9 @@ public class MainMenu : MonoBehaviour
             }
         }
 
-        if (MapSelected)
+        if (MapSelected && seleccionMapaActiva)
         {
+            seleccionMapaActiva = false;
             StartCoroutine(CargoMapa());
         }
 
@@ -441,7 +442,7 @@ public class MainMenu : MonoBehaviour
         rt.GetWorldCorners(corners);
         Vector3 topLeft = corners[0];
 
-        Vector2 scaledSize = new Vector2(rt.rect.size.x, rt.rect.size.y);
+        Vector2 scaledSize = new Vector2(corners[2].x - topLeft.x, corners[2].y - topLeft.y);
 
         return new Rect(topLeft, scaledSize);
     }
