@@ -28,7 +28,7 @@ public class MainMenu : MonoBehaviour
     public bool MapSelected;
 
     [HideInInspector]
-    public int NombreDeMapaSeleccionado;
+    public int NumeroDeMapaSeleccionado;
 
     [Space] public Banners player1Banner;
     public Banners player2Banner;
@@ -199,7 +199,7 @@ public class MainMenu : MonoBehaviour
             //banderas
             characterMenuSelection[] scriptsPersonaje = FindObjectsOfType(typeof(characterMenuSelection)) as characterMenuSelection[];
             //If nothing overlaps we Set default texts
-            bool overlappingNothing = false;
+            bool overlappingSomething = false;
 
             //player 1 encima de personajes
                 for (int i = 0; i < scriptsPersonaje.Length; i++)
@@ -210,7 +210,7 @@ public class MainMenu : MonoBehaviour
                         player1Banner.nombre.text = scriptsPersonaje[i].personaje.nombrePlayer;
                         player1Banner.historia.text = scriptsPersonaje[i].personaje.historia;
                         player1Banner.ulti.text = scriptsPersonaje[i].personaje.definitiva;
-                        overlappingNothing = true;
+                        overlappingSomething = true;
                     }
                 }
             //Player 1 en Random
@@ -220,20 +220,20 @@ public class MainMenu : MonoBehaviour
                 player1Banner.nombre.text = "?";
                 player1Banner.historia.text = "?";
                 player1Banner.ulti.text = "";
-                overlappingNothing = true;
+                overlappingSomething = true;
             }
             //Si no esta arriba de nada
-            if (!overlappingNothing)
+            if (!overlappingSomething)
             {
                 player1Banner.Banner.sprite = DefaultBannerSprite;
                 player1Banner.nombre.text = "";
                 player1Banner.historia.text = "";
                 player1Banner.ulti.text = "";
-                overlappingNothing = true;
+                overlappingSomething = true;
             }
 
             //player 2 encima de personajes
-            overlappingNothing = false;
+            overlappingSomething = false;
             for (int i = 0; i < scriptsPersonaje.Length; i++)
                 {
                     if (rectOverlaps(jugadores.jugador2.cursor.GetComponent<RectTransform>(), scriptsPersonaje[i].GetComponent<Image>().GetComponent<RectTransform>()))
@@ -242,7 +242,7 @@ public class MainMenu : MonoBehaviour
                         player2Banner.nombre.text = scriptsPersonaje[i].personaje.nombrePlayer;
                         player2Banner.historia.text = scriptsPersonaje[i].personaje.historia;
                         player2Banner.ulti.text = scriptsPersonaje[i].personaje.definitiva;
-                        overlappingNothing = true;
+                        overlappingSomething = true;
                     }
                 }
             //Player 2 en Random
@@ -252,16 +252,16 @@ public class MainMenu : MonoBehaviour
                 player2Banner.nombre.text = "?";
                 player2Banner.historia.text = "?";
                 player2Banner.ulti.text = "";
-                overlappingNothing = true;
+                overlappingSomething = true;
             }
             //If not on top of anything
-            if (!overlappingNothing)
+            if (!overlappingSomething)
             {
                 player2Banner.Banner.sprite = DefaultBannerSprite;
                 player2Banner.nombre.text = "";
                 player2Banner.historia.text = "";
                 player2Banner.ulti.text = "";
-                overlappingNothing = true;
+                overlappingSomething = true;
             }
 
 
@@ -365,13 +365,13 @@ public class MainMenu : MonoBehaviour
             {
                 if (jugadores.jugador1.active)
                 {
-                    mapMenuSelection[] scriptsPersonaje = FindObjectsOfType(typeof(mapMenuSelection)) as mapMenuSelection[];
+                    mapMenuSelection[] scriptsMapa = FindObjectsOfType(typeof(mapMenuSelection)) as mapMenuSelection[];
 
-                    for (int i = 0; i < scriptsPersonaje.Length; i++)
+                    for (int i = 0; i < scriptsMapa.Length; i++)
                     {
-                        if (rectOverlaps(jugadores.jugador1.cursor.GetComponent<RectTransform>(), scriptsPersonaje[i].GetComponent<Image>().GetComponent<RectTransform>()))
+                        if (rectOverlaps(jugadores.jugador1.cursor.GetComponent<RectTransform>(), scriptsMapa[i].GetComponent<Image>().GetComponent<RectTransform>()))
                         {
-                            NombreDeMapaSeleccionado = scriptsPersonaje[i].mapa.escenaPrefab;
+                            NumeroDeMapaSeleccionado = scriptsMapa[i].mapa.escenaPrefab;
                             jugadores.jugador1.active = false;
                             seleccionJ1 = false;
                             jugadores.jugador1.cursor.GetComponent<cursorMenu>().seleccionar = false;
@@ -380,8 +380,8 @@ public class MainMenu : MonoBehaviour
                     }
                     if (rectOverlaps(jugadores.jugador1.cursor.GetComponent<RectTransform>(), jugadores.botones.mapaAleatorio.GetComponent<RectTransform>()))
                     {
-                        int index = Random.Range(0, scriptsPersonaje.Length);
-                        NombreDeMapaSeleccionado = scriptsPersonaje[index].mapa.escenaPrefab;
+                        int index = Random.Range(0, scriptsMapa.Length);
+                        NumeroDeMapaSeleccionado = scriptsMapa[index].mapa.escenaPrefab;
                         jugadores.jugador1.active = false;
                         seleccionJ1 = false;
                         jugadores.jugador1.cursor.GetComponent<cursorMenu>().seleccionar = false;
@@ -395,13 +395,13 @@ public class MainMenu : MonoBehaviour
             {
                 if (jugadores.jugador2.active)
                 {
-                    mapMenuSelection[] scriptsPersonaje = FindObjectsOfType(typeof(mapMenuSelection)) as mapMenuSelection[];
+                    mapMenuSelection[] scriptsMapa = FindObjectsOfType(typeof(mapMenuSelection)) as mapMenuSelection[];
 
-                    for (int i = 0; i < scriptsPersonaje.Length; i++)
+                    for (int i = 0; i < scriptsMapa.Length; i++)
                     {
-                        if (rectOverlaps(jugadores.jugador2.cursor.GetComponent<RectTransform>(), scriptsPersonaje[i].GetComponent<Image>().GetComponent<RectTransform>()))
+                        if (rectOverlaps(jugadores.jugador2.cursor.GetComponent<RectTransform>(), scriptsMapa[i].GetComponent<Image>().GetComponent<RectTransform>()))
                         {
-                            NombreDeMapaSeleccionado = scriptsPersonaje[i].mapa.escenaPrefab;
+                            NumeroDeMapaSeleccionado = scriptsMapa[i].mapa.escenaPrefab;
                             jugadores.jugador2.active = false;
                             seleccionJ2 = false;
                             jugadores.jugador2.cursor.GetComponent<cursorMenu>().seleccionar = false;
@@ -410,8 +410,8 @@ public class MainMenu : MonoBehaviour
                     }
                     if (rectOverlaps(jugadores.jugador2.cursor.GetComponent<RectTransform>(), jugadores.botones.mapaAleatorio.GetComponent<RectTransform>()))
                     {
-                        int index = Random.Range(0, scriptsPersonaje.Length);
-                        NombreDeMapaSeleccionado = scriptsPersonaje[index].mapa.escenaPrefab;
+                        int index = Random.Range(0, scriptsMapa.Length);
+                        NumeroDeMapaSeleccionado = scriptsMapa[index].mapa.escenaPrefab;
                         jugadores.jugador2.active = false;
                         seleccionJ2 = false;
                         jugadores.jugador2.cursor.GetComponent<cursorMenu>().seleccionar = false;
@@ -440,11 +440,11 @@ public class MainMenu : MonoBehaviour
         // Convert the rectangle to world corners and grab the bottom left
         Vector3[] corners = new Vector3[4];
         rt.GetWorldCorners(corners);
-        Vector3 topLeft = corners[0];
+        Vector3 bottomLeft = corners[0];
 
-        Vector2 scaledSize = new Vector2(corners[2].x - topLeft.x, corners[2].y - topLeft.y);
+        Vector2 scaledSize = new Vector2(corners[2].x - bottomLeft.x, corners[2].y - bottomLeft.y);
 
-        return new Rect(topLeft, scaledSize);
+        return new Rect(bottomLeft, scaledSize);
     }
     //Obtenemos Rectangulo de UI
     private bool rectOverlaps(RectTransform rectTrans1, RectTransform rectTrans2)
@@ -496,7 +496,7 @@ public class MainMenu : MonoBehaviour
         yield return new WaitForSecondsRealtime(0.6f);
 
         //Botamos al mapa a los jugadores
-        SceneManager.LoadScene(NombreDeMapaSeleccionado);
+        SceneManager.LoadScene(NumeroDeMapaSeleccionado);
 
         yield return new WaitForSecondsRealtime(1f);
     }
